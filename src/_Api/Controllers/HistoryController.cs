@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Impodatos.Services.Queries;
+using Impodatos.Services.Queries.DTOs;
+using MediatR;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Impodatos.Services.EventHandlers.Commands;
+using FluentValidation;
+
+namespace Impodatos.Api.Controllers
+{
+    [ApiController]
+    [Route("apipaho/[controller]")]
+    public class HistoryController : ControllerBase
+    {
+        private readonly IHistoryQueryService _historyQueryService;
+        private readonly IMediator _mediator;
+        private readonly IValidator<HistoryCreateCommand> _historyValidator;
+
+        public HistoryController(IHistoryQueryService historyQueryService, IMediator mediator, IValidator<HistoryCreateCommand> historyValidator)
+        {
+            _historyQueryService = historyQueryService;
+            _mediator = mediator;
+            _historyValidator = historyValidator;
+        }
+
+        [HttpGet]
+        public async Task<IEnumerable<HistoryDto>> GetAll()
+        {
+            var histories = await _historyQueryService.GetAllAsync();
+            return histories;
+        }
+
+        [HttpGet("user")]
+        public async Task<IEnumerable<HistoryDto>> GetAll(string user)
+        {
+            var histories = await _historyQueryService.GetHistoryUserAsync(user);
+            return histories;
+        }
+
+        [HttpPost]
+        public async Task<IActionResult> Add([FromForm]HistoryCreateCommand command)
+        {
+            var hr = _historyValidator.Validate(command);
+
+            if (hr.IsValid)
+            {
+                await _mediator.Publish(command);
+                return Ok();
+            }
+            else
+            {
+                return Ok(hr.Errors);
+            }
+        }
+
+        [HttpPut]
+        public async Task<IActionResult> Update(HistoryUpdateCommand command)
+        {
+            await _mediator.Publish(command);
+            return Ok();
+        }
+    }
+}
