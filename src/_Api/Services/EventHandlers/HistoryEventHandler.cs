@@ -8,13 +8,13 @@ namespace Impodatos.Services.EventHandlers
     {
         public Task Handle(HistoryCreateCommand command, CancellationToken cancellationToken)
         {
-            histories.Add(new HistoryDto(histories.Count + 1, command.User, command.File));
+            lock (histories) histories.Add(new HistoryDto(histories.Count + 1, command.User, command.File));
             return Task.CompletedTask;
         }
 
         public Task Handle(HistoryUpdateCommand command, CancellationToken cancellationToken)
         {
-            histories.First(x => x.Id == command.Id).State = command.State;
+            lock (histories) histories.First(x => x.Id == command.Id).State = command.State;
             return Task.CompletedTask;
         }
     }

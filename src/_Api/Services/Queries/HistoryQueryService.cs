@@ -10,8 +10,8 @@ namespace Impodatos.Services.Queries
 
     public class HistoryQueryService(List<HistoryDto> histories) : IHistoryQueryService
     {
-        public Task<List<HistoryDto>> GetAllAsync() => Task.FromResult(histories.ToList());
+        public Task<List<HistoryDto>> GetAllAsync() { lock (histories) return Task.FromResult(histories.ToList()); }
 
-        public Task<List<HistoryDto>> GetHistoryUserAsync(string user) => Task.FromResult(histories.FindAll(x => x.User == user));
+        public Task<List<HistoryDto>> GetHistoryUserAsync(string user) { lock (histories) return Task.FromResult(histories.FindAll(x => x.User == user)); }
     }
 }
