@@ -28,15 +28,13 @@ namespace Impodatos.Api.Controllers
         [HttpGet]
         public async Task<IEnumerable<HistoryDto>> GetAll()
         {
-            var histories = await _historyQueryService.GetAllAsync();
-            return histories;
+            return await _historyQueryService.GetAllAsync();
         }
 
         [HttpGet("user")]
         public async Task<IEnumerable<HistoryDto>> GetAll(string user)
         {
-            var histories = await _historyQueryService.GetHistoryUserAsync(user);
-            return histories;
+            return await _historyQueryService.GetHistoryUserAsync(user);
         }
 
         [HttpPost]
